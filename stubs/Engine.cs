@@ -24,6 +24,7 @@ namespace UnityEngine
 		static Action builder;
 		static double time, fixedTime;
 		static readonly List<(MonoBehaviour owner, IEnumerator routine, double until)> coroutines = new List<(MonoBehaviour, IEnumerator, double)>();
+		static readonly List<(GameObject, GameObject)> contacts = new List<(GameObject, GameObject)>();
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
 		/// <summary>Drops every object, then builds the level; its behaviours get OnEnable once the build is done.</summary>
@@ -36,6 +37,7 @@ namespace UnityEngine
 			objects.Clear();
 			behaviours.Clear();
 			coroutines.Clear();
+			contacts.Clear();
 			building = true;
 			build();
 			building = false;
@@ -47,11 +49,12 @@ namespace UnityEngine
 		public static void Press(string key) { Input.held.Add(key); Input.down.Add(key); }
 		public static void Release(string key) { Input.held.Remove(key); Input.up.Add(key); }
 
-		/// <summary>A trigger contact: each behaviour on each object hears of the other's collider.</summary>
-		public static void Trigger(GameObject a, GameObject b)
+		/// <summary>A trigger contact, met in the next fixed step if both objects are live then.</summary>
+		public static void Trigger(GameObject a, GameObject b) => contacts.Add((a, b));
+
+		static void Contact(GameObject o, GameObject other)
 		{
-			foreach (var x in a.components.OfType<MonoBehaviour>().ToList()) Send(x, "OnTriggerEnter2D", b.GetComponent<Collider2D>());
-			foreach (var x in b.components.OfType<MonoBehaviour>().ToList()) Send(x, "OnTriggerEnter2D", a.GetComponent<Collider2D>());
+			if (o.activeInHierarchy) foreach (var x in o.components.OfType<MonoBehaviour>().ToList()) Send(x, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
 		}
 
 		public static void ApplicationPause()
@@ -59,38 +62,41 @@ namespace UnityEngine
 			foreach (var b in behaviours.ToList()) if (b.gameObject.activeInHierarchy) Send(b, "OnApplicationPause", true);
 		}
 
-		/// <summary>One frame: Start, fixed steps, Update, coroutines, then OnGUI.</summary>
+		/// <summary>One frame: fixed steps with their contacts, Update, coroutines, then OnGUI; Start comes before a behaviour's first.</summary>
 		public static void Step()
 		{
 			time += frame * Time.timeScale;
-			foreach (var b in behaviours.ToList())
-				if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
 			for (fixedTime += frame * Time.timeScale; fixedTime >= frame - 1e-6 && !loading; fixedTime -= frame)
 			{
 				Each("FixedUpdate");
 				foreach (var o in objects) if (o.activeInHierarchy) o.GetComponent<Rigidbody2D>()?.Move(frame);
+				foreach (var (a, b) in contacts.ToList())
+					if (contacts.Remove((a, b)) && a.activeInHierarchy && b.activeInHierarchy) { Contact(a, b); Contact(b, a); }
 			}
 			Each("Update");
 			foreach (var c in coroutines.ToList())
 				if (!loading && c.until <= time + 1e-6 && coroutines.Remove(c)) Resume(c.owner, c.routine);
 			drawn.Clear();
-			foreach (var b in behaviours.ToList())
-			{
-				if (loading || !b.started || !b.gameObject.activeInHierarchy) continue;
-				GUI.matrix = Matrix4x4.identity;
-				GUI.color = new Color(1, 1, 1, 1);
-				Send(b, "OnGUI");
-			}
+			Each("OnGUI");
 			click = null;
 			Input.down.Clear();
 			Input.up.Clear();
 			if (loading) Load(level, builder);
 		}
 
+		/// <summary>Sends a message to every live behaviour, each started first; OnGUI gets a fresh matrix and color.</summary>
 		static void Each(string message)
 		{
+			if (loading) return;
 			foreach (var b in behaviours.ToList())
-				if (!loading && b.started && b.gameObject.activeInHierarchy) Send(b, message);
+				if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Send(b, "Start"); }
+			foreach (var b in behaviours.ToList())
+			{
+				if (loading || !b.started || !b.gameObject.activeInHierarchy) continue;
+				GUI.matrix = Matrix4x4.identity;
+				GUI.color = new Color(1, 1, 1, 1);
+				Send(b, message);
+			}
 		}
 
 		internal static void Enable(MonoBehaviour b, bool on)

@@ -257,7 +257,7 @@ namespace UnityEngine
 		public static Touch GetTouch(int index) => new Touch { position = Engine.touch.Value };
 	}
 
-	/// <summary>IMGUI: records what each call drew, and hands a pending click to the first button that holds it.</summary>
+	/// <summary>IMGUI: records what each call drew, with GUI.color, and hands a pending click to the first button that holds it.</summary>
 	public static class GUI
 	{
 		public static Color color = new Color(1, 1, 1, 1);
@@ -267,7 +267,7 @@ namespace UnityEngine
 		static Rect Record(string kind, string name, string text, Rect rect)
 		{
 			var r = matrix.Map(rect);
-			Engine.drawn.Add(new Drawn(kind, name, text, r, color.a));
+			Engine.drawn.Add(new Drawn(kind, name, text, r, color));
 			return r;
 		}
 
@@ -282,5 +282,5 @@ namespace UnityEngine
 		public static void DrawTexture(Rect rect, Texture texture) => Record("texture", texture.name, null, rect);
 	}
 
-	public record Drawn(string kind, string name, string text, Rect rect, float alpha);
+	public record Drawn(string kind, string name, string text, Rect rect, Color color);
 }

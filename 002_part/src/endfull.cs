@@ -54,21 +54,19 @@ public class endfull : MonoBehaviour {
 		if(GameManager.score >= GameManager.ScoreThreshold8 && GameManager.score < GameManager.ScoreThreshold9) GUI.DrawTexture(new Rect (670, 50, 299, 238), sapphiremed);
 		if(GameManager.score >= GameManager.ScoreThreshold9 && GameManager.score < GameManager.ScoreThreshold10) GUI.DrawTexture(new Rect (670, 50, 299, 238), rubymed);
 		if(GameManager.score >= GameManager.ScoreThreshold10) GUI.DrawTexture(new Rect (670, 50, 299, 238), diamondmed);
-		// The green record highlight compares score with tempscore here, while the font size still
-		// follows endscore.
+		// The green record highlight compares score with tempscore here, while the number and its
+		// font size follow endscore as it counts up.
 		if (GameManager.score <= GameManager.tempscore){
 			GUI.color = new Color (1,1,1,1);
-			// The digit size comes from endscore while the text shows score. The two must match,
-			// or the size band and the number disagree.
-			if (GameManager.endscore <= 99) GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestyle);
-			if (GameManager.endscore > 99 && GameManager.endscore <= 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestylesmall);
-			if (GameManager.endscore > 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestylesmallest);
+			if (GameManager.endscore <= 99) GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestyle);
+			if (GameManager.endscore > 99 && GameManager.endscore <= 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestylesmall);
+			if (GameManager.endscore > 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestylesmallest);
 		}
 		if (GameManager.score > GameManager.tempscore){
 			GUI.color = new Color (0.3f,1f,0.3f,1);
-			if (GameManager.endscore <= 99) GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestyle);
-			if (GameManager.endscore > 99 && GameManager.endscore <= 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestylesmall);
-			if (GameManager.endscore > 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.score, scorestylesmallest);
+			if (GameManager.endscore <= 99) GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestyle);
+			if (GameManager.endscore > 99 && GameManager.endscore <= 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestylesmall);
+			if (GameManager.endscore > 999)  GUI.Label (new Rect (400,90,300,132), ""+GameManager.endscore, scorestylesmallest);
 		}
 		GUI.color = new Color (1,1,1,1);
 		if (GameManager.tempscore <= 99) GUI.Label (new Rect (400,183,300,132), ""+GameManager.tempscore, scorestyle);
