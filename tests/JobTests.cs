@@ -39,6 +39,7 @@ public class JobTests : Player
 		Engine.touch = new Vector2(100, 100);
 		Frames(1);
 		Assert.True(body.velocity.x < 0 && body.angularVelocity > 0);
+		Assert.Equal("(100.0, 100.0)", reports.Last());
 		Engine.touch = new Vector2(1200, 100);
 		Frames(2);
 		Assert.True(body.velocity.x > 0 && body.angularVelocity < 0);
@@ -103,7 +104,7 @@ public class JobTests : Player
 	static string[] Icons(System.Func<string> icon)
 	{
 		var seen = new System.Collections.Generic.List<string>();
-		while (GameManager.over == 0)
+		for (int i = 0; i < 1000 && GameManager.over == 0; i++)
 		{
 			Frames(1);
 			if (icon() is string name && seen.LastOrDefault() != name) seen.Add(name);
@@ -138,7 +139,7 @@ public class JobTests : Player
 		Key("e");
 		Frames(6);
 		Click("closestyle");
-		Assert.True(Live("endhide") && !Live("endfade") && !Live("endfull"));
+		Assert.True(Live("endhide") && !Live("endfade") && !Live("endfull") && Shows("white70"));
 		Click("openstyle");
 		Assert.True(Live("endfull") && !Live("endhide"));
 		Click("closestyle");
@@ -151,6 +152,7 @@ public class JobTests : Player
 		Click("openstyle");
 		Click("mutedstyle");
 		Assert.Equal(1, GameManager.sound);
+		Click("closestyle");
 		Click("playstyle");
 		Assert.Equal(0, GameManager.over);
 		Assert.False(Live("endfull"));
@@ -212,9 +214,20 @@ public class JobTests : Player
 		StartRound();
 		Frames(60);
 		Key("f");
+		Engine.Press("d");
+		Frames(5);
+		Engine.Release("d");
 		Key("escape");
 		Assert.True(Live("beachscene"));
 		Assert.Equal(0, GameManager.score);
+		var ball = Obj("ball");
+		Assert.Equal((0f, 0.7549f, 0f), (ball.transform.position.x, ball.transform.position.y, ball.rigidbody2D.velocity.x));
+		Engine.Press("d");
+		Frames(5);
+		Engine.Release("d");
+		Assert.True(ball.transform.position.x > 0);
+		Key("escape");
+		Assert.True(Live("menuscene"));
 	}
 
 	[Fact]
@@ -233,6 +246,7 @@ public class JobTests : Player
 		Assert.Equal(0, GameManager.sound);
 		Click("soundoffstyle");
 		Assert.Equal(1, GameManager.sound);
+		Assert.Equal(1, Engine.drawn.Single(d => d.name == "exitstyle").color.a);
 		Click("exitstyle");
 		Assert.True(Shows("exityes"));
 		ClickAt(100, 100);
@@ -327,10 +341,10 @@ public class JobTests : Player
 	[Fact]
 	public void Keys()
 	{
-		PlayerPrefs.SetInt("HighScore", 9);
-		PlayerPrefs.SetInt("balltype", 2);
+		var keys = new[] { "HighScore", "HiddenScore", "balltype", "spawnball", "spawnblocks" };
+		foreach (var key in keys) PlayerPrefs.SetInt(key, 1);
 		Key("q");
-		Assert.Equal((0, 0), (PlayerPrefs.GetInt("HighScore"), PlayerPrefs.GetInt("balltype")));
+		Assert.All(keys, key => Assert.Equal(0, PlayerPrefs.GetInt(key)));
 		var ball = Obj("ball");
 		Key("w");
 		Assert.NotSame(ball, Obj("ball"));

@@ -9,7 +9,8 @@ public class RuleTests : Player
 	[Fact]
 	public void HitSetsTheCountdownByScoreBand()
 	{
-		var expected = new Dictionary<int, float> { [1] = 6.5f, [6] = 6.5f, [7] = 6f, [8] = 5.5f, [9] = 5f, [10] = 4.6f, [19] = 4.6f, [20] = 4.3f, [50] = 3.9f, [99] = 3.7f, [100] = 3.65f };
+		var expected = new Dictionary<int, float> { [1] = 6.5f, [6] = 6.5f, [7] = 6f, [8] = 5.5f, [9] = 5f, [10] = 4.6f, [19] = 4.6f, [20] = 4.3f, [30] = 4f,
+			[40] = 3.95f, [50] = 3.9f, [60] = 3.85f, [70] = 3.8f, [80] = 3.75f, [90] = 3.7f, [99] = 3.7f, [100] = 3.65f };
 		foreach (var (score, countdown) in expected)
 		{
 			GameManager.score = score - 1;
@@ -35,7 +36,8 @@ public class RuleTests : Player
 			Key("e");
 			Assert.Equal(score >= 10, Shows(medal));
 			Frames(3);
-			Assert.True(Live("endfade") && Shows(medal + "med"), $"{score} {medal}");
+			Assert.True(Live("endfade") && Shows("nonemed"));
+			Assert.InRange(Engine.drawn.Single(d => d.name == medal + "med").color.a, 0.1f, 0.9f);
 			Frames(12);
 			Assert.True(Live("endfull") && Shows(medal + "med"), $"{score} {medal}");
 			Assert.Single(Engine.drawn, d => d.name.EndsWith("med") && d.name != "nonemed");
@@ -44,15 +46,26 @@ public class RuleTests : Player
 	}
 
 	[Fact]
-	public void ScoreTextSizeStepsByDigits()
+	public void ScoreTextsSizeByDigits()
 	{
 		StartRound();
 		foreach (var (score, size) in new[] { (99, 130), (100, 85), (999, 85), (1000, 63) })
-		{
-			GameManager.score = score;
-			Frames(1);
-			Assert.Equal(size, Obj("score1").GetComponent<GUIText>().fontSize);
-		}
+			foreach (var record in new[] { score, 0 })
+			{
+				GameManager.score = GameManager.endscore = score;
+				GameManager.tempscore = record;
+				GameManager.menu = 1;
+				var screens = new[] { "overfade", "endfade", "endfull" };
+				foreach (var screen in screens) Obj(screen).SetActive(true);
+				Frames(2);
+				var labels = Engine.drawn.Where(d => d.kind == "label").ToArray();
+				Assert.Equal(6, labels.Length);
+				Assert.All(labels, d => Assert.Equal(int.Parse(d.text) switch { <= 99 => "scorestyle", <= 999 => "scorestylesmall", _ => "scorestylesmallest" }, d.name));
+				GameManager.menu = 0;
+				Frames(1);
+				Assert.Equal(size, Obj("score1").GetComponent<GUIText>().fontSize);
+				foreach (var screen in screens) Obj(screen).SetActive(false);
+			}
 	}
 
 	[Fact]
@@ -86,8 +99,10 @@ public class RuleTests : Player
 			for (int n = 0; n < 120; n++)
 			{
 				foreach (var star in stars) star.SetActive(star == stars[i]);
+				var score = GameManager.score;
 				Engine.Trigger(Obj("ball"), stars[i]);
 				Frames(1);
+				Assert.Equal(score + 1, GameManager.score);
 				shown.Add(Star.name[4]);
 			}
 			Assert.Equal(targets[i], string.Concat(shown));
@@ -204,6 +219,7 @@ public class RuleTests : Player
 		for (int skin = 23; skin >= 0; skin--)
 		{
 			ClickAt(980, 206);
+			Assert.True(Shows("ball" + skin));
 			ClickAt(390 + skin % 6 * 100, 143 + skin / 6 * 100);
 			Assert.Equal(skin, PlayerPrefs.GetInt("balltype"));
 			Click("donestyle");
