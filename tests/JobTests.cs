@@ -72,6 +72,7 @@ public class JobTests : Player
 		Assert.False(first.activeInHierarchy);
 		Assert.NotSame(first, Star);
 		Assert.Equal("sound Coin", reports.Last());
+		Assert.True(Engine.drawn.First(d => d.name == "thumbl").color.a < 1);
 		Key("f", 7);
 		Hit();
 		Frames(1);
