@@ -77,8 +77,9 @@ static void Show()
 		var moving = body != null && (body.velocity.x != 0 || body.velocity.y != 0 || body.angularVelocity != 0);
 		if (o.GetComponent<GUIText>() is GUIText t) Console.WriteLine($"guitext {o.name} \"{t.text}\" size {t.fontSize}");
 		if (o.GetComponent<GUITexture>() is GUITexture x) Console.WriteLine($"guitexture {o.name} {x.texture?.name ?? "none"}");
-		if (o.GetComponent<SpriteRenderer>() is SpriteRenderer s || moving)
-			Console.WriteLine($"object {o.name} sprite {o.GetComponent<SpriteRenderer>()?.sprite?.name ?? "none"} at ({p.x:0.##}, {p.y:0.##})"
+		var renderer = o.GetComponent<SpriteRenderer>();
+		if (renderer != null || moving)
+			Console.WriteLine($"object {o.name} sprite {renderer?.sprite?.name ?? "none"} at ({p.x:0.##}, {p.y:0.##})"
 				+ (moving ? $" velocity {body.velocity} spin {body.angularVelocity:0.##} angle {o.transform.localEulerAngles.z:0.##}" : ""));
 	}
 }

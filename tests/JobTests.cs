@@ -51,13 +51,9 @@ public class JobTests : Player
 			Assert.Equal(v, body.velocity);
 		}
 		Engine.touch = null;
-		Engine.Press("a");
-		Frames(3);
-		Engine.Release("a");
+		Hold("a", 3);
 		Assert.True(body.velocity.x < 0);
-		Engine.Press("d");
-		Frames(5);
-		Engine.Release("d");
+		Hold("d", 5);
 		Assert.True(body.velocity.x > 0 && body.angularVelocity < 0);
 	}
 
@@ -215,17 +211,13 @@ public class JobTests : Player
 		StartRound();
 		Frames(60);
 		Key("f");
-		Engine.Press("d");
-		Frames(5);
-		Engine.Release("d");
+		Hold("d", 5);
 		Key("escape");
 		Assert.True(Live("beachscene"));
 		Assert.Equal(0, GameManager.score);
 		var ball = Obj("ball");
 		Assert.Equal((0f, 0.7549f, 0f), (ball.transform.position.x, ball.transform.position.y, ball.rigidbody2D.velocity.x));
-		Engine.Press("d");
-		Frames(5);
-		Engine.Release("d");
+		Hold("d", 5);
 		Assert.True(ball.transform.position.x > 0);
 		Key("escape");
 		Assert.True(Live("menuscene"));

@@ -57,13 +57,19 @@ public abstract class Player : IDisposable
 		ClickAt(r.x + r.width / 2, r.y + r.height / 2);
 	}
 
+	/// <summary>A key held for the given frames, then let go; its release is seen on the next frame.</summary>
+	protected static void Hold(string key, int frames)
+	{
+		Engine.Press(key);
+		Frames(frames);
+		Engine.Release(key);
+	}
+
 	protected static void Key(string key, int times = 1)
 	{
 		for (int i = 0; i < times; i++)
 		{
-			Engine.Press(key);
-			Engine.Step();
-			Engine.Release(key);
+			Hold(key, 1);
 			Engine.Step();
 		}
 	}
