@@ -78,7 +78,7 @@ static void Show()
 		if (o.GetComponent<GUIText>() is GUIText t) Console.WriteLine($"guitext {o.name} \"{t.text}\" size {t.fontSize}");
 		if (o.GetComponent<GUITexture>() is GUITexture x) Console.WriteLine($"guitexture {o.name} {x.texture?.name ?? "none"}");
 		var renderer = o.GetComponent<SpriteRenderer>();
-		if (renderer != null || moving)
+		if (renderer != null || body != null)
 			Console.WriteLine($"object {o.name} sprite {renderer?.sprite?.name ?? "none"} at ({p.x:0.##}, {p.y:0.##})"
 				+ (moving ? $" velocity {body.velocity} spin {body.angularVelocity:0.##} angle {o.transform.localEulerAngles.z:0.##}" : ""));
 	}
