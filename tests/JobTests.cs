@@ -357,14 +357,14 @@ public class JobTests : Player
 		Assert.Equal(0, AudioListener.volume);
 		Click("menustyle");
 		Click("mutedstyle");
-		Assert.Equal(100, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 		Click("menustyle");
 		Click("soundonstyle");
 		Click("menustyle");
 		StartRound();
 		Click("mutedstyle");
 		Assert.Equal(1, GameManager.sound);
-		Assert.Equal(100, AudioListener.volume);
+		Assert.Equal(1, AudioListener.volume);
 	}
 
 	[Fact]

@@ -486,7 +486,7 @@ public class GameManager : MonoBehaviour {
 			}
 		}
 		// sound is a 0/1 switch; other values leave the volume as it was.
-		if (sound==1) AudioListener.volume = 100f; //audio ON
+		if (sound==1) AudioListener.volume = 1f; //audio ON
 		if (sound==0) AudioListener.volume = 0f; //audio OFF
 	}
 }

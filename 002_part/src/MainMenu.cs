@@ -189,7 +189,7 @@ public class MainMenu : MonoBehaviour
 
 		// The sound flag is polled every frame, so a change made by any script takes effect on the
 		// next Update.
-		if (GameManager.sound == 1) AudioListener.volume = 100.0f;
+		if (GameManager.sound == 1) AudioListener.volume = 1.0f;
 		if (GameManager.sound == 0) AudioListener.volume = 0.0f;
 	}
 	
