@@ -444,13 +444,13 @@ public class MainMenu : MonoBehaviour
 			// Font size steps down with digit count. Up to 99 uses the large style, 100 to 999 the
 			// small one, and 1000 and above the smallest.
 			if (PlayerPrefs.GetInt("HighScore") <= 99)
-			GUI.Label(new Rect((543),(363),(300),(132)), "" + PlayerPrefs.GetInt("HighScore"),scorestyle);
+			GUI.Label (new Rect (543.0f, 363.0f, 300.0f, 132.0f), "" + PlayerPrefs.GetInt("HighScore"),scorestyle);
 
 			if (PlayerPrefs.GetInt("HighScore") > 99 && PlayerPrefs.GetInt("HighScore") <= 999)
-			GUI.Label(new Rect((543),(363),(300),(132)), "" + PlayerPrefs.GetInt("HighScore"),scorestylesmall);
+			GUI.Label (new Rect (543.0f, 363.0f, 300.0f, 132.0f), "" + PlayerPrefs.GetInt("HighScore"),scorestylesmall);
 
 			if (PlayerPrefs.GetInt("HighScore") > 999)
-			GUI.Label(new Rect((543),(363),(300),(132)), "" + PlayerPrefs.GetInt("HighScore"),scorestylesmallest);
+			GUI.Label (new Rect (543.0f, 363.0f, 300.0f, 132.0f), "" + PlayerPrefs.GetInt("HighScore"),scorestylesmallest);
 		}
 
 		if (sidemenu == 0)

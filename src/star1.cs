@@ -79,10 +79,9 @@ public class star1 : MonoBehaviour {
 			// The int overload of Random.Range excludes the upper bound, so this gives 1 to 6, one
 			// per target star.
 			starchoice = Random.Range (1, 7);
-			string ohname=transform.name;
 			// The score is reported before this star is deactivated and before another is
 			// activated, so the ball's delayed check sees the new score.
-			GameManager.hit(ohname);
+			GameManager.hit(transform.name);
 			// Deactivating this star before activating another means that if a target refers back
 			// to this same object, it is switched on again.
 			gameObject.SetActive(false);

@@ -75,10 +75,9 @@ public class star2 : MonoBehaviour {
 			// The upper bound is excluded, so this gives 1 to 5, one value per target star listed
 			// below.
 			starchoice = Random.Range (1, 6);
-			string ohname=transform.name;
 			// The score update happens before the swap, so the ball's delayed milestone check
 			// reads the new value.
-			GameManager.hit(ohname);
+			GameManager.hit(transform.name);
 			
 			gameObject.SetActive(false);
 			

@@ -34,54 +34,54 @@ public class star3:MonoBehaviour
 			// earlier medal would show. Example: ScoreThreshold1 of 10 shows bronze at score 9.
 			if(GameManager.score == GameManager.ScoreThreshold1-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=bronze;
+				GetComponent<SpriteRenderer>().sprite=bronze;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold2-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=silver;
+				GetComponent<SpriteRenderer>().sprite=silver;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold3-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=gold;
+				GetComponent<SpriteRenderer>().sprite=gold;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold4-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=platinum;
+				GetComponent<SpriteRenderer>().sprite=platinum;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold5-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=emerald;
+				GetComponent<SpriteRenderer>().sprite=emerald;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold6-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=onyx;
+				GetComponent<SpriteRenderer>().sprite=onyx;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold7-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=crystal;
+				GetComponent<SpriteRenderer>().sprite=crystal;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold8-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=sapphire;
+				GetComponent<SpriteRenderer>().sprite=sapphire;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold9-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=ruby;
+				GetComponent<SpriteRenderer>().sprite=ruby;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold10-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=diamond;
+				GetComponent<SpriteRenderer>().sprite=diamond;
 			}
 			else
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+				GetComponent<SpriteRenderer>().sprite=star;
 			}
 		}
 		// When over is 1 the star reverts to the plain sprite, so no medal stays visible after
 		// play ends.
 		if(GameManager.over==1)
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+			GetComponent<SpriteRenderer>().sprite=star;
 		}
 	}
 
@@ -92,8 +92,7 @@ public class star3:MonoBehaviour
 			// The int overload of Random.Range excludes its upper bound, so this yields 1 to 6,
 			// one value per star below. A seventh target needs the bound raised to 8.
 			starchoice = UnityEngine.Random.Range (1, 7);
-			string name=transform.name;
-			GameManager.hit(name);
+			GameManager.hit(transform.name);
 			// This object is not among the targets, so a hit never makes this same star appear
 			// again. Once inactive, its FixedUpdate stops running.
 			this.gameObject.SetActive (false);

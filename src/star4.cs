@@ -35,53 +35,53 @@ public class star4:MonoBehaviour
 			// 24, then the plain star at 25.
 			if(GameManager.score == GameManager.ScoreThreshold1-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=bronze;
+				GetComponent<SpriteRenderer>().sprite=bronze;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold2-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=silver;
+				GetComponent<SpriteRenderer>().sprite=silver;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold3-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=gold;
+				GetComponent<SpriteRenderer>().sprite=gold;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold4-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=platinum;
+				GetComponent<SpriteRenderer>().sprite=platinum;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold5-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=emerald;
+				GetComponent<SpriteRenderer>().sprite=emerald;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold6-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=onyx;
+				GetComponent<SpriteRenderer>().sprite=onyx;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold7-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=crystal;
+				GetComponent<SpriteRenderer>().sprite=crystal;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold8-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=sapphire;
+				GetComponent<SpriteRenderer>().sprite=sapphire;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold9-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=ruby;
+				GetComponent<SpriteRenderer>().sprite=ruby;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold10-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=diamond;
+				GetComponent<SpriteRenderer>().sprite=diamond;
 			}
 			else
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+				GetComponent<SpriteRenderer>().sprite=star;
 			}
 		}
 		// When over is 1, the plain sprite replaces any medal that was showing.
 		if(GameManager.over==1)
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+			GetComponent<SpriteRenderer>().sprite=star;
 		}
 	}
 
@@ -92,8 +92,7 @@ public class star4:MonoBehaviour
 			// Random.Range(1, 8) excludes 8 and gives 1 to 7. This matches the seven branches
 			// below. Narrowing the range would leave star9 unreachable.
 			starchoice = UnityEngine.Random.Range (1, 8);
-			string name=transform.name;
-			GameManager.hit(name);
+			GameManager.hit(transform.name);
 			// The star hides itself before activating another. Since star4 is not a target, it can
 			// only reappear through another star's hit.
 			this.gameObject.SetActive (false);

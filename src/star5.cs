@@ -31,53 +31,53 @@ public class star5:MonoBehaviour
 			// else-if. Any score not one below a threshold shows the plain star.
 			if(GameManager.score == GameManager.ScoreThreshold1-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=bronze;
+				GetComponent<SpriteRenderer>().sprite=bronze;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold2-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=silver;
+				GetComponent<SpriteRenderer>().sprite=silver;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold3-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=gold;
+				GetComponent<SpriteRenderer>().sprite=gold;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold4-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=platinum;
+				GetComponent<SpriteRenderer>().sprite=platinum;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold5-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=emerald;
+				GetComponent<SpriteRenderer>().sprite=emerald;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold6-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=onyx;
+				GetComponent<SpriteRenderer>().sprite=onyx;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold7-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=crystal;
+				GetComponent<SpriteRenderer>().sprite=crystal;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold8-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=sapphire;
+				GetComponent<SpriteRenderer>().sprite=sapphire;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold9-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=ruby;
+				GetComponent<SpriteRenderer>().sprite=ruby;
 			}
 			else if(GameManager.score == GameManager.ScoreThreshold10-1)
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=diamond;
+				GetComponent<SpriteRenderer>().sprite=diamond;
 			}
 			else
 			{
-				((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+				GetComponent<SpriteRenderer>().sprite=star;
 			}
 		}
 		// This runs after the branch above. When over is 1 it forces the plain sprite.
 		if(GameManager.over==1)
 		{
-			((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite=star;
+			GetComponent<SpriteRenderer>().sprite=star;
 		}
 	}
 
@@ -88,8 +88,7 @@ public class star5:MonoBehaviour
 			// The upper bound is exclusive, so the value is 1 to 4, matching the four branches.
 			// Each successor has a one-in-four chance.
 			starchoice = UnityEngine.Random.Range (1, 5);
-			string name=transform.name;
-			GameManager.hit(name);
+			GameManager.hit(transform.name);
 			// This star is deactivated before a successor is enabled. With no self-reference among
 			// the targets, it never immediately respawns in place.
 			this.gameObject.SetActive (false);

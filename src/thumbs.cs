@@ -39,8 +39,8 @@ public class thumbs:MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float rx=(float)Screen.width / this.native_width;
-		float ry=(float)Screen.height / this.native_height;
+		float rx=Screen.width / this.native_width;
+		float ry=Screen.height / this.native_height;
 		// Scaling maps the fixed rectangles below from native size to the actual screen.
 		GUI.matrix=Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 		if(GameManager.menu==0)
