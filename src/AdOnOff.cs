@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class AdOnOff : MonoBehaviour {
 
-	public AdOnOff(){}
-
 	/// <summary>
 	/// Unity calls this on each activation, so the banner reappears every time.
 	/// </summary>

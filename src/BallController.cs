@@ -43,7 +43,7 @@ public class BallController : MonoBehaviour {
 		speed=0.09f;
 	}
 		
-	public new virtual void OnEnable (){ 
+	public virtual void OnEnable (){ 
 			// PlayerPrefs.GetInt returns 0 when "balltype" was never saved, so a first run shows
 			// BallSprite0. Values 18 and above show bnone, and negative values leave the sprite
 			// unchanged.
@@ -93,7 +93,7 @@ public class BallController : MonoBehaviour {
 		/// Unity runs this as a coroutine; the 0.05 second wait gives the star's own trigger time
 		/// to update GameManager.score before the milestone check reads it.
 		/// </summary>
-		public new virtual IEnumerator OnTriggerEnter2D () {
+		public virtual IEnumerator OnTriggerEnter2D () {
 		yield return new WaitForSeconds(0.05f);
 		// The gong and medal need the score to equal a threshold exactly, so a score that skips
 		// past a threshold plays only the coin.
@@ -117,7 +117,7 @@ public class BallController : MonoBehaviour {
 		
 		}
 		
-	public new virtual void FixedUpdate (){
+	public virtual void FixedUpdate (){
 		// Each zone covers the outer 30% of the width and the lower 60% of the height; the screen
 		// origin for touches is bottom-left, so the top 40% and the middle strip do nothing.
 		Rect leftTouch = new Rect(0, 0, Screen.width * 0.3f, Screen.height * 0.6f);

@@ -28,7 +28,7 @@ public class pause : MonoBehaviour {
         native_height = 800;
 	}
 	
-public new virtual  void OnGUI () {
+public virtual  void OnGUI () {
 		
 		// Sizes are scaled separately on each axis, so the layout stretches when the aspect ratio
 		// differs from 16:10.

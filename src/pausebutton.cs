@@ -17,7 +17,7 @@ public class pausebutton : MonoBehaviour {
         native_height = 800;
 	}
 	
-public new virtual  void OnGUI () {
+public virtual  void OnGUI () {
 		
 		float rx = Screen.width / native_width;
         float ry = Screen.height / native_height;

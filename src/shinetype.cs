@@ -14,7 +14,7 @@ public class shinetype : MonoBehaviour {
 	public Sprite ShineSprite22;
 	public Sprite ShineSprite23;
 	
-public new virtual void OnEnable (){ 
+public virtual void OnEnable (){ 
 			// Ranges 0-5 and 12-17 share oball and 6-11 uses omarble; 18-23 each have their own
 			// sprite.
 			if(PlayerPrefs.GetInt("balltype")>=0&&PlayerPrefs.GetInt("balltype")<=5)
@@ -41,7 +41,7 @@ public new virtual void OnEnable (){
 				GetComponent<SpriteRenderer>().sprite = ShineSprite23;
         }
 		
-	public new virtual void Update (){
+	public virtual void Update (){
 		}
 	
 }

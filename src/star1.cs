@@ -71,7 +71,7 @@ public class star1 : MonoBehaviour {
 		
 		}
 		
-	public new virtual void OnTriggerEnter2D ( Collider2D hitInfo){
+	public virtual void OnTriggerEnter2D ( Collider2D hitInfo){
 		// The check is on the object name, so the ball's GameObject has to be named exactly
 		// "ball".
 		if(hitInfo.name=="ball"){	

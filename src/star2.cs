@@ -69,7 +69,7 @@ public class star2 : MonoBehaviour {
 		
 		}
 		
-	public new virtual void OnTriggerEnter2D ( Collider2D hitInfo){
+	public virtual void OnTriggerEnter2D ( Collider2D hitInfo){
 		if(hitInfo.name=="ball"){	
 			
 			// The upper bound is excluded, so this gives 1 to 5, one value per target star listed
