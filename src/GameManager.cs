@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour {
 	[System.NonSerialized]
 	public static float m9time = 3.7f;
 	[System.NonSerialized]
-	public static float TimeStep10 = 3.65f;
+	public static float m10time = 3.65f;
 	
 	[System.NonSerialized]
 	public static int ScoreThreshold1 = 10;
@@ -241,7 +241,7 @@ public class GameManager : MonoBehaviour {
 			score += 1;
 			// Each hit restarts the countdown at a time picked by score band, shrinking from 4.6 s
 			// at 10 to 3.65 s at 100 or more; the bands rely on the thresholds rising.
-			if (score >= ScoreThreshold10) countdown = TimeStep10;
+			if (score >= ScoreThreshold10) countdown = m10time;
 			if (score < ScoreThreshold10 && score >= ScoreThreshold9) countdown = m9time;
 			if (score < ScoreThreshold9 && score >= ScoreThreshold8) countdown = m8time;
 			if (score < ScoreThreshold8 && score >= ScoreThreshold7) countdown = m7time;
