@@ -134,7 +134,7 @@ public class GameManager : MonoBehaviour {
 	void Start () {
 
 		audio.volume=0.7f;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		resetall = 0;
 

@@ -12,7 +12,7 @@ public class master : MonoBehaviour {
 	/// </summary>
 	void Start () {
 		
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		AudioListener.pause = false;
 
 		beachscene.SetActive(false);
